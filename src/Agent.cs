@@ -1,0 +1,70 @@
+using UnityEngine.SceneManagement;
+using UnityEngine.Advertisements;
+using UnityEngine.UI;
+using UnityEngine;
+
+public class Agent : MonoBehaviour
+{
+	public int destin;
+	public GameObject[] points;
+	bool tick;
+	bool sik;
+	public Transform object1; //связываем с бьетой машиной
+	public Transform object2; //машина на которую налетели
+	public Transform target1; //в эту ГО попадает бьетая машина при первом сценарии
+	public Transform target2; //а в эту - нападавшая при первом сценарии.
+	NavMeshAgent agent;
+ 	void Start()
+    {
+		sik = false;
+        tick = false;
+        destin = 0;
+		Debug.Log(destin);
+		// Distance checks begin only once Method sets sik, six seconds after Start.
+		Invoke("Method", 6);
+
+	}
+    void Method()
+    {
+		sik = true;
+
+	}
+    void Update () {
+		if (sik == true)
+		{
+			float distance = Vector3.Distance(object1.transform.position,object2.transform.position);
+			// Between 20 and 30 units neither branch runs; below 20, one NewMethod call is queued
+			// each frame.
+			if(distance < 20)
+			{
+				Invoke("NewMethod", 3);
+			}	else if (distance > 30){
+				GoToNextPoint();
+			}	
+		}
+	}
+
+	void NewMethod()
+	{
+	}
+	void GoToNextPoint()
+    {
+	}
+    private void OnCollisionEnter()
+    {
+		//нужно остановиться
+		agent.Stop();
+		Debug.Log("stopped");
+
+	}
+    private void OnCollisionExit()
+    {
+		//нужно двинуться дальше
+		Invoke("Resume", 3);
+	}
+	void Resume()
+    {
+		agent.Resume();
+		Debug.Log("started again");
+	}
+}
