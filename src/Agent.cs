@@ -19,6 +19,7 @@ public class Agent : MonoBehaviour
 		sik = false;
         tick = false;
         destin = 0;
+		agent = GetComponent<NavMeshAgent>();
 		Debug.Log(destin);
 		// Distance checks begin only once Method sets sik, six seconds after Start.
 		Invoke("Method", 6);
@@ -46,9 +47,16 @@ public class Agent : MonoBehaviour
 
 	void NewMethod()
 	{
+		object1.position = target1.position;
+		object2.position = target2.position;
 	}
 	void GoToNextPoint()
     {
+		agent.destination = points[destin].transform.position;
+		if (Vector3.Distance(transform.position, agent.destination) < 1)
+		{
+			destin = (destin + 1) % points.Length;
+		}
 	}
     private void OnCollisionEnter()
     {

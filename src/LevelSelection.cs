@@ -133,7 +133,7 @@ public class LevelSelection : MonoBehaviour {
             level_panel[activate].SetActive(false);
             level_panel[activate - 1].SetActive(true);
 
-            
+            activate = activate - 1;
         }
 
 
@@ -141,7 +141,8 @@ public class LevelSelection : MonoBehaviour {
 
     }
     /// <summary>
-    /// Steps toward higher indices, showing level_panel[activate] and hiding the panel below it.
+    /// Steps toward higher indices, showing the panel above level_panel[activate] and hiding it;
+    /// level_panel[3] stays shown at the top.
     /// </summary>
     public void back_button()
     {
@@ -159,19 +160,25 @@ public class LevelSelection : MonoBehaviour {
         else if (activate == 2)
         {
             Debug.Log("tick");
+            activate = activate + 1;
             level_panel[activate].SetActive(true);
             level_panel[activate - 1].SetActive(false);
-
-            activate = activate + 1;
         }
 
         else if (activate == 1)
         {
             Debug.Log("tick");
+            activate = activate + 1;
             level_panel[activate].SetActive(true);
             level_panel[activate - 1].SetActive(false);
+        }
 
+        else if (activate == 0)
+        {
+            Debug.Log("tick");
             activate = activate + 1;
+            level_panel[activate].SetActive(true);
+            level_panel[activate - 1].SetActive(false);
         }
 
 
