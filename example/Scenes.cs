@@ -1,5 +1,5 @@
-// The engine's part in loading a scene: builds its objects and sets their fields, as the scene
-// holds them; the start and the tests step them.
+// The engine's part in loading a scene: builds its objects with their fields set.
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,6 +20,7 @@ public static class Scenes
 
 	public static MainMenu MainMenu()
 	{
+		Console.WriteLine("== builds scene 0, MainMenu");
 		Make("Admob").AddComponent<AdmobAds>();
 		var menu = Make().AddComponent<MainMenu>();
 		menu.loading = Make();
@@ -28,6 +29,7 @@ public static class Scenes
 
 	public static LevelSelection LevelSelection(bool admob = false)
 	{
+		Console.WriteLine("== builds scene 1, LevelSelection");
 		Make("Admob").AddComponent<AdmobAds>().interstitialAvailable = admob;
 		var selection = Make().AddComponent<LevelSelection>();
 		selection.loading = Make("", 0, false);
@@ -41,10 +43,10 @@ public static class Scenes
 		return selection;
 	}
 
-	// Level 2: the zone at 50, the player at 0, an enemy at 10 chasing the player, and the AI
-	// car at -100 patrolling the points at -90 and -80.
+	// The zone at 50, the player at 0, the enemy at 10 and the AI car at -100, its points at -90, -80.
 	public static void Level2()
 	{
+		Console.WriteLine("== builds scene 2, level 2");
 		ui = Make("Canvas").AddComponent<UIScript>();
 		ui.failed = Make("", 0, false);
 		ui.success = Make("", 0, false);

@@ -141,15 +141,15 @@ public class LevelSelection : MonoBehaviour {
 
     }
     /// <summary>
-    /// Steps toward higher indices, showing the panel above level_panel[activate] and hiding it;
-    /// level_panel[3] stays shown at the top.
+    /// Steps toward higher indices, hiding level_panel[activate] and showing the panel above it.
     /// </summary>
     public void back_button()
     {
 
 
-        if (activate == 3)
+        if (activate == 2)
         {
+            activate = activate + 1;
             level_panel[activate].SetActive(true);
             level_panel[activate - 1].SetActive(false);
             
@@ -157,14 +157,6 @@ public class LevelSelection : MonoBehaviour {
             
             Debug.Log(activate);
         }
-        else if (activate == 2)
-        {
-            Debug.Log("tick");
-            activate = activate + 1;
-            level_panel[activate].SetActive(true);
-            level_panel[activate - 1].SetActive(false);
-        }
-
         else if (activate == 1)
         {
             Debug.Log("tick");

@@ -1,5 +1,4 @@
-// Stand-in for the ad networks (Unity Ads, AdMob, Chartboost), written from the scripts' calls:
-// nothing is shown, each ad prints a line; no ad is ready unless the host says so.
+// Stand-in for the ad networks, written from the scripts' calls: each ad prints a line.
 using System;
 using UnityEngine;
 
@@ -23,10 +22,9 @@ public class AdmobAds : MonoBehaviour
 
 namespace ChartboostSDK
 {
-	public class CBLocation
+	public record CBLocation(string name)
 	{
-		internal string name;
-		public static CBLocation locationFromName(string name) { return new CBLocation { name = name }; }
+		public static CBLocation locationFromName(string name) { return new CBLocation(name); }
 	}
 
 	public static class Chartboost

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine, written from the scripts' calls: only the members they,
-// the start and the tests call, and Engine, a small frame loop that plays the engine's part.
+// Stand-in for the Unity engine, written from the scripts' calls, with Engine, a small frame
+// loop that plays the engine's part for the start and the tests.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,7 +15,6 @@ namespace UnityEngine
 		internal static int loads;
 		static float now;
 
-		// One frame: Awake and Start for new behaviours, Update for all, agents move, due timers run.
 		public static void Step(float seconds)
 		{
 			objects.RemoveAll(o => o.scene != loads);
@@ -53,7 +52,6 @@ namespace UnityEngine
 				Call(b, message, arg);
 		}
 
-		// The scripts' message methods are private, so they are found by name.
 		internal static object Call(object b, string method, object arg = null)
 		{
 			var m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -71,8 +69,7 @@ namespace UnityEngine
 		internal static void Remove(GameObject o)
 		{
 			objects.Remove(o);
-			foreach (var c in o.transform.children)
-				Remove(c.gameObject);
+			o.transform.children.ForEach(c => Remove(c.gameObject));
 		}
 	}
 
@@ -145,15 +142,12 @@ namespace UnityEngine
 
 	public record struct Vector3(float x, float y, float z)
 	{
-		public static float Distance(Vector3 a, Vector3 b) { return MathF.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z)); }
+		public static float Distance(Vector3 a, Vector3 b) { return new System.Numerics.Vector3(a.x - b.x, a.y - b.y, a.z - b.z).Length(); }
 
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
-			float d = Distance(current, target);
-			if (d <= maxDistanceDelta)
-				return target;
-			float f = maxDistanceDelta / d;
-			return new Vector3(current.x + (target.x - current.x) * f, current.y + (target.y - current.y) * f, current.z + (target.z - current.z) * f);
+			float f = maxDistanceDelta / Distance(current, target);
+			return f < 1 ? new Vector3(current.x + (target.x - current.x) * f, current.y + (target.y - current.y) * f, current.z + (target.z - current.z) * f) : target;
 		}
 	}
 
@@ -171,16 +165,9 @@ namespace UnityEngine
 	public record Collision(Transform transform);
 	public class Sprite { }
 
-	public static class Time
-	{
-		public static float deltaTime;
-		public static float timeScale = 1;
-	}
+	public static class Time { public static float deltaTime, timeScale = 1; }
 
-	public static class Debug
-	{
-		public static void Log(object message) { Console.WriteLine(message); }
-	}
+	public static class Debug { public static void Log(object message) { Console.WriteLine(message); } }
 
 	public static class PlayerPrefs
 	{
@@ -210,12 +197,12 @@ namespace UnityEngine.SceneManagement
 {
 	public record struct Scene(int buildIndex);
 
+	// The old scene's objects stay until the next frame, as in the engine.
 	public static class SceneManager
 	{
 		static int active;
 		public static Scene GetActiveScene() { return new Scene(active); }
 
-		// The old scene's objects stay until the next frame, as in the engine; its timers go now.
 		public static void LoadScene(int sceneBuildIndex)
 		{
 			Engine.loads++;

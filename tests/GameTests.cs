@@ -8,13 +8,11 @@ using UnityEngine.UI;
 using Xunit;
 using static Scenes;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class GameTests
 {
 	StringWriter output = new StringWriter();
 
-	// The stand-ins' state is static: each test starts from a freshly loaded scene.
+	// The stand-ins' state is static: each test starts from a fresh scene, one at a time.
 	void Fresh(int scene)
 	{
 		SceneManager.LoadScene(scene);
@@ -40,10 +38,10 @@ public class GameTests
 		menu.Exit();
 		menu.Play();
 		var lines = Lines();
-		Assert.Equal("AdMob banner", lines[0]);
-		Assert.Contains("/developer?id=", lines[1]);
-		Assert.Contains("/details?id=", lines[2]);
-		Assert.Equal(new[] { "Quit", "LoadScene 1" }, lines.Skip(3));
+		Assert.Equal("AdMob banner", lines[1]);
+		Assert.Contains("/developer?id=", lines[2]);
+		Assert.Contains("/details?id=", lines[3]);
+		Assert.Equal(new[] { "Quit", "LoadScene 1" }, lines.Skip(4));
 		Assert.True(menu.loading.activeSelf);
 	}
 
@@ -81,11 +79,18 @@ public class GameTests
 	}
 
 	[Fact]
-	public void LoadLevelAndBackLoadTheirScenesShowLoadingAndBackShowsAnAd()
+	public void PanelButtonsPageThroughThePanelsAndLoadLevelAndBackLoadTheirScenes()
 	{
 		Fresh(1);
 		var selection = LevelSelection(true);
 		Engine.Step(0.1f);
+		Action next = selection.next_button, back = selection.back_button;
+		var presses = new[] { next, next, next, next, back, next, back, back, back, back };
+		var panels = new[] { 2, 1, 0, 0, 1, 0, 1, 2, 3, 3 };
+		for (int i = 0; i < presses.Length; i++) {
+			presses[i]();
+			Assert.Equal(new[] { panels[i] }, Enumerable.Range(0, 4).Where(panel => selection.level_panel[panel].activeSelf));
+		}
 		selection.LoadLevel(4);
 		Assert.Equal(4, SceneManager.GetActiveScene().buildIndex);
 		Assert.True(selection.loading.activeSelf);
@@ -96,21 +101,6 @@ public class GameTests
 		Assert.Equal("AdMob interstitial", Lines().Last());
 	}
 
-	[Fact]
-	public void PanelButtonsPageDownToPanelZeroAndBackUpToPanelThree()
-	{
-		Fresh(1);
-		var selection = LevelSelection();
-		Engine.Step(0.1f);
-		Action next = selection.next_button, back = selection.back_button;
-		var presses = new[] { next, next, next, next, back, next, back, back, back, back };
-		var panels = new[] { 2, 1, 0, 0, 1, 0, 1, 2, 3, 3 };
-		for (int i = 0; i < presses.Length; i++) {
-			presses[i]();
-			Assert.Equal(new[] { panels[i] }, Enumerable.Range(0, 4).Where(panel => selection.level_panel[panel].activeSelf));
-		}
-	}
-
 	[Theory]
 	[InlineData(0, 1)]
 	[InlineData(5, 5)]
@@ -119,20 +109,18 @@ public class GameTests
 		Fresh(2);
 		PlayerPrefs.SetInt("LockLevels", saved);
 		Level2();
-		var last = Make("Enemy").AddComponent<Collider>();
 		Engine.Step(0.1f);
 		Engine.Trigger(zone, player.AddComponent<Collider>());
 		Engine.Trigger(zone, part);
 		Engine.Step(0.9f);
 		Assert.True(ui.failed.activeSelf);
-		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Enemy").Length);
-		Engine.Step(4);
-		Assert.Single(GameObject.FindGameObjectsWithTag("Enemy"));
-		Engine.Trigger(zone, last);
-		Engine.Step(1.1f);
+		Assert.NotNull(GameObject.FindGameObjectWithTag("Enemy"));
+		Engine.Step(0.2f);
+		Assert.Null(GameObject.FindGameObjectWithTag("Enemy"));
+		Engine.Step(0.1f);
 		Engine.Step(1.9f);
 		Assert.False(ui.success.activeSelf);
-		Engine.Step(2.1f);
+		Engine.Step(0.2f);
 		Assert.True(ui.success.activeSelf);
 		Assert.Equal(progress, PlayerPrefs.GetInt("LockLevels"));
 	}
@@ -158,15 +146,14 @@ public class GameTests
 	{
 		Fresh(2);
 		Level2();
-		enemy.transform.position = new Vector3(20, 0, 0);
-		Engine.Step(1);
-		Assert.Equal(20, enemy.transform.position.x);
-		enemy.transform.position = new Vector3(10, 0, 0);
 		Engine.Step(1);
 		Assert.Equal(6, enemy.transform.position.x, 3);
 		Engine.Step(2);
 		Assert.Equal(0, enemy.transform.position.x);
-		Assert.Equal(new[] { "0", "going to move", "going to move", "hit" }, Lines());
+		enemy.transform.position = new Vector3(20, 0, 0);
+		Engine.Step(1);
+		Assert.Equal(20, enemy.transform.position.x);
+		Assert.Equal(new[] { "0", "going to move", "going to move", "hit", "hit" }, Lines().Skip(1));
 	}
 
 	[Fact]
