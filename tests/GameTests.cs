@@ -10,7 +10,7 @@ using static Scenes;
 
 public class GameTests
 {
-	StringWriter output = new StringWriter();
+	StringWriter output = new();
 
 	// The stand-ins' state is static: each test starts from a fresh scene, one at a time.
 	void Fresh(int scene)
