@@ -1,7 +1,7 @@
 #:project ../src/Game.csproj
 #:include Scenes.cs
 #:property Nullable=disable
-// The start: one play-through, stepping each scene's frames as the engine would.
+// The start: one play-through, stepped as the engine would.
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;

@@ -43,7 +43,7 @@ public static class Scenes
 		return selection;
 	}
 
-	// The zone at 50, the player at 0, the enemy at 10 and the AI car at -100, its points at -90, -80.
+	// Zone at 50, player at 0, enemy at 10, AI car at -100 with points at -90 and -80.
 	public static void Level2()
 	{
 		Console.WriteLine("== builds scene 2, level 2");

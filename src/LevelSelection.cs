@@ -63,7 +63,6 @@ public class LevelSelection : MonoBehaviour {
 					ChartboostSDK.Chartboost.showInterstitial (ChartboostSDK.CBLocation.locationFromName ("LevelSelection"));
 				}
 			}
-			MyUnityAds ();
 	} else if (adsCounter == 1) {
 			adsCounter = 2;
 			GameObject.FindGameObjectWithTag ("Admob").GetComponent<AdmobAds> ().ShowInterstitial ();

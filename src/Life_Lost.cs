@@ -2,10 +2,13 @@ using UnityEngine;
 
 public class Life_Lost : MonoBehaviour {
 
+	bool won;
+
 	void Update () {
         // Success is shown two seconds after no Enemy tag remains.
-        if (GameObject.FindGameObjectsWithTag("Enemy").Length < 1)
+        if (!won && GameObject.FindGameObjectsWithTag("Enemy").Length < 1)
         {
+            won = true;
             Invoke("Method", 2);
         }
     }

@@ -12,7 +12,7 @@ public class GameTests
 {
 	StringWriter output = new();
 
-	// The stand-ins' state is static: each test starts from a fresh scene, one at a time.
+	// The stand-ins' state is static, so each test starts from a fresh scene.
 	void Fresh(int scene)
 	{
 		SceneManager.LoadScene(scene);
@@ -63,10 +63,10 @@ public class GameTests
 
 	// The first letters of the ads shown in four visits: Unity Ads, AdMob or Chartboost.
 	[Theory]
-	[InlineData(false, false, "CCACCC")]
-	[InlineData(true, false, "UUACUU")]
-	[InlineData(false, true, "AAACAA")]
-	public void VisitsRotateTheAdsAndTheFirstTriesUnityAdsThenAdMobThenChartboostTwice(bool unityReady, bool admob, string ads)
+	[InlineData(false, false, "CACC")]
+	[InlineData(true, false, "UACU")]
+	[InlineData(false, true, "AACA")]
+	public void VisitsRotateTheAdsAndTheFirstTriesUnityAdsThenAdMobThenChartboost(bool unityReady, bool admob, string ads)
 	{
 		Fresh(1);
 		Advertisement.ready = unityReady;
@@ -123,6 +123,9 @@ public class GameTests
 		Engine.Step(0.2f);
 		Assert.True(ui.success.activeSelf);
 		Assert.Equal(progress, PlayerPrefs.GetInt("LockLevels"));
+		ui.success.SetActive(false);
+		Engine.Step(2);
+		Assert.False(ui.success.activeSelf);
 	}
 
 	[Theory]
