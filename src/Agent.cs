@@ -33,7 +33,7 @@ public class Agent : MonoBehaviour
     void Update () {
 		if (sik == true)
 		{
-			float distance = Vector3.Distance(object1.transform.position,object2.transform.position);
+			float distance = Vector3.Distance(object1.position,object2.position);
 			// Between 20 and 30 units neither branch runs; below 20, one NewMethod call is queued
 			// each frame.
 			if(distance < 20)

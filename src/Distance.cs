@@ -10,7 +10,7 @@ public class Distance : MonoBehaviour
 
     public void Update()
     {
-        var distance = Vector3.Distance(other.transform.position, object1.position);
+        var distance = Vector3.Distance(other.position, object1.position);
         // Range is measured between other and object1, not from this object.
         if (distance < 18) 
         {

@@ -43,8 +43,8 @@ public class LevelSelection : MonoBehaviour {
 
 		// Inclusive bound: a saved value of n unlocks buttons 0 through n.
 		for (int i = 0; i <= unlockLevels; i++) {
-			Buttons [i].gameObject.transform.GetChild (0).GetComponent<Image> ().sprite = Empty;
-			Buttons [i].gameObject.GetComponent<Button> ().interactable = true;
+			Buttons [i].transform.GetChild (0).GetComponent<Image> ().sprite = Empty;
+			Buttons [i].GetComponent<Button> ().interactable = true;
 		}
     }
         

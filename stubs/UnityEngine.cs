@@ -91,7 +91,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get; private set; } = true;
 		public void SetActive(bool value) { activeSelf = value; }
 
