@@ -74,10 +74,9 @@ public class LevelSelection : MonoBehaviour {
 		}
 
     } 
-		public void LoadLevel(int a)
+		public void LoadLevel(int buildIndex)
 		{
-			// a is a scene build index.
-			SceneManager.LoadScene (a);
+			SceneManager.LoadScene (buildIndex);
 			loading.SetActive (true);
 		}
 
