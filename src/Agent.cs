@@ -8,7 +8,7 @@ public class Agent : MonoBehaviour
 	public int destin;
 	public GameObject[] points;
 	bool tick;
-	bool sik;
+	bool checking;
 	public Transform object1; //связываем с бьетой машиной
 	public Transform object2; //машина на которую налетели
 	public Transform target1; //в эту ГО попадает бьетая машина при первом сценарии
@@ -16,36 +16,36 @@ public class Agent : MonoBehaviour
 	NavMeshAgent agent;
  	void Start()
     {
-		sik = false;
+		checking = false;
         tick = false;
         destin = 0;
 		agent = GetComponent<NavMeshAgent>();
 		Debug.Log(destin);
-		// Distance checks begin only once Method sets sik, six seconds after Start.
-		Invoke("Method", 6);
+		// Distance checks begin only once StartChecks sets checking, six seconds after Start.
+		Invoke("StartChecks", 6);
 
 	}
-    void Method()
+    void StartChecks()
     {
-		sik = true;
+		checking = true;
 
 	}
     void Update () {
-		if (sik == true)
+		if (checking == true)
 		{
 			float distance = Vector3.Distance(object1.position,object2.position);
-			// Between 20 and 30 units neither branch runs; below 20, one NewMethod call is queued
+			// Between 20 and 30 units neither branch runs; below 20, one FirstScenario call is queued
 			// each frame.
 			if(distance < 20)
 			{
-				Invoke("NewMethod", 3);
+				Invoke("FirstScenario", 3);
 			}	else if (distance > 30){
 				GoToNextPoint();
 			}	
 		}
 	}
 
-	void NewMethod()
+	void FirstScenario()
 	{
 		object1.position = target1.position;
 		object2.position = target2.position;
