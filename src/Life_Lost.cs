@@ -9,7 +9,7 @@ public class Life_Lost : MonoBehaviour {
         if (!won && GameObject.FindGameObjectsWithTag("Enemy").Length < 1)
         {
             won = true;
-            Invoke("Method", 2);
+            Invoke("ShowSuccess", 2);
         }
     }
 
@@ -28,7 +28,7 @@ public class Life_Lost : MonoBehaviour {
       
 	}
 
-    void Method()
+    void ShowSuccess()
     {
         GameObject.FindGameObjectWithTag("Canvas").GetComponent<UIScript>().Dia_Success();
     }
