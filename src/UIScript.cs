@@ -14,7 +14,7 @@ public class UIScript : MonoBehaviour {
 	public void Dia_Success()
 	{
 		success.SetActive (true);
-		// Button i loads build index i + 2, so the next level's button is b - 1.
+		// Button i loads build index i + 2, so the next level's button is buildIndex - 1.
 		int level = SceneManager.GetActiveScene ().buildIndex - 1;
 		if (PlayerPrefs.GetInt ("LockLevels") < level) {
 			PlayerPrefs.SetInt ("LockLevels", level);
